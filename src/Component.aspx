@@ -90,7 +90,7 @@
             页/共
             <asp:Label ID="PageSize" runat="server" Text="Label"></asp:Label>
             页&nbsp;&nbsp;每页显示<!--==========选择每页限制记录条数===========-->
-            <asp:TextBox ID="txtPage" runat="server" Width="22px" AutoPostBack="True" OnTextChanged="txtPage_TextChanged">20</asp:TextBox>条
+            <asp:TextBox ID="txtPage" runat="server" Width="22px" AutoPostBack="True" OnTextChanged="txtPage_TextChanged"></asp:TextBox>条
             <asp:DropDownList ID="DropDownList1" runat="server" AutoPostBack="True" Height="23px" onselectedindexchanged="DropDownList1_OnTextChanged" >
             </asp:DropDownList>
             <asp:RangeValidator ID="RangeValidator1" runat="server" ControlToValidate="txtPage"

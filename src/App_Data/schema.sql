@@ -1,0 +1,18 @@
+CREATE TABLE IF NOT EXISTS ZL_Plugins (
+    Id INTEGER PRIMARY KEY AUTOINCREMENT,
+    Title TEXT,
+    Url TEXT,
+    Icon TEXT,
+    Uid INTEGER,
+    UpdateTime DATETIME,
+    Status INTEGER DEFAULT 0,
+    fileName TEXT,
+    Deleted INTEGER DEFAULT 0
+);
+CREATE TABLE IF NOT EXISTS ZL_ComClassManage (
+    ClassID INTEGER PRIMARY KEY AUTOINCREMENT,
+    ClassTitle TEXT,
+    ParentID INTEGER DEFAULT 0,
+    OrderNum INTEGER DEFAULT 0,
+    explain TEXT
+);
