@@ -70,7 +70,7 @@ public partial class manage_Component_AddComChild : System.Web.UI.Page
             {
                 if (bc.ComChildInsert(mc))
                 {
-                    Response.Write("<script>alert('添加成功');location.href='ComChildManage.aspx';</script>");
+                    Response.Write("<script>alert('添加成功');location.href='ComTypeManage.aspx';</script>");
                 }
             }
             catch (Exception)
@@ -82,14 +82,14 @@ public partial class manage_Component_AddComChild : System.Web.UI.Page
         else
         {
             int Com = DataConverter.CLng(Request.Form["Com"]);
-            int ParentID = DataConverter.CLng(Request.Form["ParentID"]);
+            int ParentID = DataConverter.CLng(Request.Form["ParentTitle"]);
             M_ComClassManage gm = bc.GetComChildSelect(Com);
             gm.ClassTitle = txt_Name.Text;
             gm.ParentID = ParentID;
             gm.explain = txt_Remark.Text;
             gm.OrderNum = DataConverter.CLng(txt_OrderNum.Text);
             bc.GetComClassUpdate(gm);
-            ClientScript.RegisterStartupScript(this.GetType(), "script", "<script>alert('修改成功!');location.href='ComChildManage.aspx';</script>");
+            ClientScript.RegisterStartupScript(this.GetType(), "script", "<script>alert('修改成功!');location.href='ComTypeManage.aspx';</script>");
         }
     }
     protected string GetParentTitle(int ParentID)

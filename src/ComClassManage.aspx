@@ -1,0 +1,52 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeFile="ComClassManage.aspx.cs" Inherits="manage_Component_ComClassManage" %>
+
+<!DOCTYPE html>
+<html>
+<head id="Head1" runat="server">
+    <title></title>
+    <link href="../../App_Themes/AdminDefaultTheme/@SetColor.css" rel="stylesheet" type="text/css" />
+    <link href="../../App_Themes/AdminDefaultTheme/New_css/Style.css" rel="stylesheet" type="text/css" />
+    <link href="../../App_Themes/AdminDefaultTheme/New_css/magicplus.css" rel="stylesheet" type="text/css" />
+</head>
+<body>
+    <form id="form1" runat="server">
+        <div class="gr_navbox">
+            分类组件管理
+            <a href="AddComClass.aspx">添加分类</a>
+            <a href="ComTypeManage.aspx">子类管理</a>
+        </div>
+
+        <!--S 分类列表-->
+        <table class="table table-striped table-bordered table-hover" style="width: 100%;">
+            <thead>
+            <tr>
+                <th scope="col" align="center" style="width: 40px;">编号</th>
+                <th scope="col" align="center">分类名称</th>
+                <th scope="col" align="center" style="width: 60px;">子类数</th>
+                <th scope="col" align="center" style="width: 60px;">排序</th>
+                <th scope="col" align="left">说明</th>
+                <th scope="col" align="center">操作</th>
+            </tr>
+            </thead>
+            <tbody>
+            <asp:Repeater ID="Repeater1" runat="server">
+                <ItemTemplate>
+                    <tr>
+                        <td align="center"><%# Eval("ClassID") %></td>
+                        <td align="center"><%# Eval("ClassTitle") %></td>
+                        <td align="center"><%# GetParentCount(Convert.ToInt32(Eval("ClassID"))) %></td>
+                        <td align="center"><%# Eval("OrderNum") %></td>
+                        <td align="left"><%# Eval("explain") %></td>
+                        <td align="center">
+                            <a href="AddComClass.aspx?menu=edit&id=<%# Eval("ClassID") %>">修改</a>
+                            <a href="?menu=delete&id=<%# Eval("ClassID") %>" onclick="return confirm('确认删除该分类及其子类？');">删除</a>
+                        </td>
+                    </tr>
+                </ItemTemplate>
+            </asp:Repeater>
+            </tbody>
+        </table>
+        <!--E 分类列表-->
+    </form>
+</body>
+</html>
