@@ -15,6 +15,7 @@ error_log $RUN/error.log;
 events { worker_connections 64; }
 http {
     access_log off;
+    charset utf-8;
     client_body_temp_path $RUN/body;
     proxy_temp_path $RUN/proxy;
     fastcgi_temp_path $RUN/fastcgi;

@@ -51,6 +51,7 @@
                         <span id="selTitle">
                             <asp:TextBox ID="txtIcon" runat="server" CssClass="textbox" Width="220px"></asp:TextBox>
                         </span>
+                        <iframe src="UserUpload.aspx?fileID=Icon" frameborder="0" scrolling="no" style="width: 100%; height: 60px;"></iframe>
                         <asp:HiddenField ID="HdnModelId" runat="server" />
                     </td>
                 </tr>

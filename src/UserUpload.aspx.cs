@@ -46,8 +46,8 @@ public partial class manage_Flex_UserUpload : System.Web.UI.Page
             string fullpath = HttpContext.Current.Request.MapPath("/" + userUrl + "/" + myName); //获取图片服务器上存放地址，'
             CreateInfo("/" + userUrl + "/" + myName); //如果没有该文件夹则新建
             uploadFiles[0].SaveAs(fullpath + @"\" + name + exname); //保存
+            path = "/" + userUrl + "/" + myName + "/" + name + exname; //返回路径
         }
-        path = "/" + userUrl + "/" + myName + "/" + name + exname; //返回路径
         return path;
     }
 

@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Http;
+using System.Net.Http.Headers;
 using System.Net.Sockets;
 using System.Text.RegularExpressions;
 using System.Threading;
@@ -51,8 +52,9 @@ public sealed class Site : IDisposable
     }
 
     /// <summary>Posts the page's form back: its hidden and text fields, ticked boxes and chosen
-    /// options, then the given fields (a null value drops the field).</summary>
-    public string Post(string path, string page, Dictionary<string, string> fields)
+    /// options, then the given fields (a null value drops the field); with a file name, as
+    /// multipart with that file in the field "file".</summary>
+    public string Post(string path, string page, Dictionary<string, string> fields, string fileName = null, byte[] file = null)
     {
         var form = new Dictionary<string, string>();
         foreach (Match m in Regex.Matches(page, "<input [^>]*>"))
@@ -71,7 +73,17 @@ public sealed class Site : IDisposable
             if (field.Value == null) form.Remove(field.Key);
             else form[field.Key] = field.Value;
         }
-        return Send(new HttpRequestMessage(HttpMethod.Post, path) { Content = new FormUrlEncodedContent(form) });
+        HttpContent content = new FormUrlEncodedContent(form);
+        if (fileName != null)
+        {
+            var multipart = new MultipartFormDataContent();
+            foreach (var field in form) multipart.Add(new StringContent(field.Value), field.Key);
+            var part = new ByteArrayContent(file);
+            part.Headers.ContentDisposition = new ContentDispositionHeaderValue("form-data") { Name = "\"file\"", FileName = "\"" + fileName + "\"" };
+            multipart.Add(part);
+            content = multipart;
+        }
+        return Send(new HttpRequestMessage(HttpMethod.Post, path) { Content = content });
     }
 
     public string Send(HttpRequestMessage request)
