@@ -5,22 +5,20 @@ using Mono.Data.Sqlite;
 
 namespace EvreTix.BLL
 {
-    /// <summary>SQLite数据库访问，参数依次为@p0、@p1…；库文件不存在时按App_Data/schema.sql建立</summary>
+    /// <summary>SQLite数据库访问，参数依次为@p0、@p1…；首次使用时按App_Data/schema.sql建立库中没有的表</summary>
     public static class SqlHelper
     {
+        private static readonly string connection = "Data Source=" + HostingEnvironment.MapPath("~/App_Data/EvreTix.db");
+
+        static SqlHelper()
+        {
+            Execute(File.ReadAllText(HostingEnvironment.MapPath("~/App_Data/schema.sql")));
+        }
+
         private static SqliteCommand Command(string sql, object[] args)
         {
-            string dbFile = HostingEnvironment.MapPath("~/App_Data/EvreTix.db");
-            bool isNew = !File.Exists(dbFile);
-            SqliteConnection conn = new SqliteConnection("Data Source=" + dbFile);
+            SqliteConnection conn = new SqliteConnection(connection);
             conn.Open();
-            if (isNew)
-            {
-                using (SqliteCommand create = new SqliteCommand(File.ReadAllText(HostingEnvironment.MapPath("~/App_Data/schema.sql")), conn))
-                {
-                    create.ExecuteNonQuery();
-                }
-            }
             SqliteCommand cmd = new SqliteCommand(sql, conn);
             for (int i = 0; i < args.Length; i++)
             {
