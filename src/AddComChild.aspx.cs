@@ -59,7 +59,7 @@ public partial class manage_Component_AddComChild : System.Web.UI.Page
     {
         if (Request.Form["Com"] == null)   //如果是添加的话Request["Com"] for null 是添加 如果有值则是修改
         {
-            if (txt_Name.Text != null && txt_OrderNum.Text != "" && txt_Remark != null)
+            if (txt_Name.Text != "" && txt_OrderNum.Text != "" && txt_Remark != null)
             {
                 mc.ClassTitle = txt_Name.Text.ToString();
                 mc.ParentID = DataConverter.CLng(ParentTitle.SelectedValue.ToString());

@@ -93,6 +93,6 @@ public partial class manage_Flex_UserUpload : System.Web.UI.Page
         B_User buser = new B_User();
         myName = buser.GetLogin().UserName;
         string ss = shangchaugn();
-        Response.Write("<script>window.parent.document.getElementById('txt" + ViewState["fileID"].ToString() + "').value='" + ss + "';window.close();</script>");
+        Response.Write("<script>window.parent.document.getElementById('txt" + HttpUtility.JavaScriptStringEncode(ViewState["fileID"].ToString()) + "').value='" + ss + "';window.close();</script>");
     }
 }

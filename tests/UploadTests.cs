@@ -40,6 +40,8 @@ public class UploadTests : IDisposable
     {
         Assert.Equal("", Upload("x.png", Encoding.ASCII.GetBytes("not an image")));
         Assert.Equal("", Upload("", new byte[0]));
+        string answer = site.Post("UserUpload.aspx?fileID=O'Icon", site.Get("UserUpload.aspx?fileID=O'Icon"), new() { ["Button1"] = "上传" });
+        Assert.Contains("getElementById('txtO\\u0027Icon').value=''", answer);
         string cut = Path.Combine(site.Root, "UploadFiles", "cut");
         Assert.Empty(Directory.Exists(cut) ? Directory.GetFiles(cut) : new string[0]);
     }
