@@ -29,7 +29,7 @@ public partial class manage_Flex_UserUpload : System.Web.UI.Page
     }
 
     #region 上传图片
-    public string shangchaugn()
+    public string UploadImage()
     {
         B_Admin badmin = new B_Admin();
         myName = badmin.GetAdminLogin().UserName;
@@ -44,7 +44,7 @@ public partial class manage_Flex_UserUpload : System.Web.UI.Page
         {
             if (!IsImageFile(uploadFiles[0], exname)) return "";
             string fullpath = HttpContext.Current.Request.MapPath("/" + userUrl + "/" + myName); //获取图片服务器上存放地址，'
-            CreateInfo("/" + userUrl + "/" + myName); //如果没有该文件夹则新建
+            CreateFolder("/" + userUrl + "/" + myName); //如果没有该文件夹则新建
             uploadFiles[0].SaveAs(fullpath + @"\" + name + exname); //保存
             path = "/" + userUrl + "/" + myName + "/" + name + exname; //返回路径
         }
@@ -78,9 +78,9 @@ public partial class manage_Flex_UserUpload : System.Web.UI.Page
     }
     #endregion
     #region 创建文件夹
-    public void CreateInfo(string paramName)
+    public void CreateFolder(string folder)
     {
-        string UserImg = Server.MapPath(paramName);
+        string UserImg = Server.MapPath(folder);
         if (!Directory.Exists(UserImg))
         {
             Directory.CreateDirectory(UserImg);
@@ -92,7 +92,6 @@ public partial class manage_Flex_UserUpload : System.Web.UI.Page
     {
         B_User buser = new B_User();
         myName = buser.GetLogin().UserName;
-        string ss = shangchaugn();
-        Response.Write("<script>window.parent.document.getElementById('txt" + HttpUtility.JavaScriptStringEncode(ViewState["fileID"].ToString()) + "').value='" + ss + "';window.close();</script>");
+        Response.Write("<script>window.parent.document.getElementById('txt" + HttpUtility.JavaScriptStringEncode(ViewState["fileID"].ToString()) + "').value='" + UploadImage() + "';window.close();</script>");
     }
 }
