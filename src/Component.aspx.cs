@@ -79,7 +79,7 @@ public partial class manage_Component_Component : System.Web.UI.Page
     //选中id值
     private string GetIds()
     {
-        string Ids = " ", hidIds = " ";
+        string Ids = " ";
         TextBox txt = null;
         for (int i = 0; i < Repeater1.Items.Count; i++)
         {
@@ -90,10 +90,6 @@ public partial class manage_Component_Component : System.Web.UI.Page
             {
                 Ids += txt.Text;
                 Ids += ",";
-            }
-            else
-            {
-                hidIds += txt.Text;
             }
         }
         Ids = Ids.Substring(0, Ids.Length - 1);
@@ -124,7 +120,7 @@ public partial class manage_Component_Component : System.Web.UI.Page
     #endregion
     public void Page_list()
     {
-        DataTable dt = new DataTable();
+        DataTable dt;
         int status = Convert.ToInt32(ViewState["status"]);
         if (status == 1000)
         {
@@ -135,21 +131,19 @@ public partial class manage_Component_Component : System.Web.UI.Page
             dt = bplug.GetTable(" c.status=" + status + "  order by c.UpdateTime desc");
         }
         int CurrentPage;
-        int page;
         if (!string.IsNullOrEmpty(DropDownList1.SelectedValue))
         {
-            page = DataConverter.CLng(DropDownList1.SelectedValue);
+            CurrentPage = DataConverter.CLng(DropDownList1.SelectedValue);
         }
         else
         {
-            page = DataConverter.CLng(Request.QueryString["CurrentPage"]);
+            CurrentPage = DataConverter.CLng(Request.QueryString["CurrentPage"]);
         }
-        CurrentPage = page;
         if (CurrentPage <= 0)
         {
             CurrentPage = 1;
         }
-        System.Web.UI.WebControls.PagedDataSource objPds = new System.Web.UI.WebControls.PagedDataSource();
+        PagedDataSource objPds = new PagedDataSource();
         if (dt != null && dt.Rows.Count > 0)
         {
             objPds.DataSource = dt.DefaultView;
@@ -174,13 +168,10 @@ public partial class manage_Component_Component : System.Web.UI.Page
         objPds.CurrentPageIndex = CurrentPage - 1;
         Repeater1.DataSource = objPds;
         Repeater1.DataBind();
-        int TmpCount = dt.Rows.Count;
-        Allnum.Text = TmpCount.ToString();
+        Allnum.Text = dt.Rows.Count.ToString();
         int TotalPage = objPds.PageCount;//总页数
-        int CurPage = objPds.CurrentPageIndex;
         int Prev_Page = CurrentPage - 1;
         int Next_Page = CurrentPage + 1;
-        int End_Page = TotalPage;
 
 
         if (TotalPage <= CurrentPage)
@@ -202,9 +193,9 @@ public partial class manage_Component_Component : System.Web.UI.Page
             Nextpage.Enabled = true;
         }
         Toppage.Text = "<a href=?txtPage=" + objPds.PageSize + "&Currentpage=0&status=" + ViewState["status"] + ">首页</a>";
-        Nextpage.Text = "<a href=?txtPage=" + objPds.PageSize + "&Currentpage=" + Prev_Page.ToString() + "&status=" + ViewState["status"] + ">上一页</a>";
-        Downpage.Text = "<a href=?txtPage=" + objPds.PageSize + "&Currentpage=" + Next_Page.ToString() + "&status=" + ViewState["status"] + ">下一页</a>";
-        Endpage.Text = "<a href=?txtPage=" + objPds.PageSize + "&Currentpage=" + End_Page.ToString() + "&status=" + ViewState["status"] + ">尾页</a>";
+        Nextpage.Text = "<a href=?txtPage=" + objPds.PageSize + "&Currentpage=" + Prev_Page + "&status=" + ViewState["status"] + ">上一页</a>";
+        Downpage.Text = "<a href=?txtPage=" + objPds.PageSize + "&Currentpage=" + Next_Page + "&status=" + ViewState["status"] + ">下一页</a>";
+        Endpage.Text = "<a href=?txtPage=" + objPds.PageSize + "&Currentpage=" + TotalPage + "&status=" + ViewState["status"] + ">尾页</a>";
         Nowpage.Text = CurrentPage.ToString();
         txtPage.Text = objPds.PageSize.ToString();
         PageSize.Text = TotalPage.ToString();
@@ -259,7 +250,7 @@ public partial class manage_Component_Component : System.Web.UI.Page
                 result = "待审核";
                 break;
             case 99:
-                result = ("已审核");
+                result = "已审核";
                 break;
             case -2:
                 result = "回收站";
