@@ -75,7 +75,7 @@
             总共内容 <asp:Label ID="Allnum" runat="server" Text="Label"></asp:Label>
             条&nbsp; &nbsp;&nbsp; <span><asp:Label ID="Toppage" runat="server" Text="Label"></asp:Label>
             </span>&nbsp; <span>
-            <asp:Label ID="Nextpage" runat="server" Text="Label"></asp:Label>
+            <asp:Label ID="Prevpage" runat="server" Text="Label"></asp:Label>
             </span>&nbsp;<span>
             <asp:Label ID="Downpage" runat="server" Text="Label"></asp:Label>
             </span>&nbsp;<span>

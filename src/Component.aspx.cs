@@ -186,14 +186,14 @@ public partial class manage_Component_Component : System.Web.UI.Page
         if (Prev_Page <= 0)
         {
             Prev_Page = 0;
-            Nextpage.Enabled = false;
+            Prevpage.Enabled = false;
         }
         else
         {
-            Nextpage.Enabled = true;
+            Prevpage.Enabled = true;
         }
         Toppage.Text = "<a href=?txtPage=" + objPds.PageSize + "&Currentpage=0&status=" + ViewState["status"] + ">首页</a>";
-        Nextpage.Text = "<a href=?txtPage=" + objPds.PageSize + "&Currentpage=" + Prev_Page + "&status=" + ViewState["status"] + ">上一页</a>";
+        Prevpage.Text = "<a href=?txtPage=" + objPds.PageSize + "&Currentpage=" + Prev_Page + "&status=" + ViewState["status"] + ">上一页</a>";
         Downpage.Text = "<a href=?txtPage=" + objPds.PageSize + "&Currentpage=" + Next_Page + "&status=" + ViewState["status"] + ">下一页</a>";
         Endpage.Text = "<a href=?txtPage=" + objPds.PageSize + "&Currentpage=" + TotalPage + "&status=" + ViewState["status"] + ">尾页</a>";
         Nowpage.Text = CurrentPage.ToString();
