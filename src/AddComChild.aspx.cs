@@ -30,9 +30,9 @@ public partial class manage_Component_AddComChild : System.Web.UI.Page
                 btnSave.Text = "修改子类组件";
                 int id = DataConverter.CLng(Request.QueryString["id"]);
                 M_ComClassManage gm = bc.GetComChildSelect(id);
-                txt_Name.Text = gm.ClassTitle.ToString();
+                txt_Name.Text = gm.ClassTitle;
                 txt_OrderNum.Text = gm.OrderNum.ToString();
-                txt_Remark.Text = gm.explain.ToString();
+                txt_Remark.Text = gm.explain;
                 string str = GetParentTitle(DataConverter.CLng(gm.ParentID));
                 for (int i = 0; i < ParentTitle.Items.Count; i++)
                 {
@@ -61,10 +61,10 @@ public partial class manage_Component_AddComChild : System.Web.UI.Page
         {
             if (txt_Name.Text != "" && txt_OrderNum.Text != "" && txt_Remark != null)
             {
-                mc.ClassTitle = txt_Name.Text.ToString();
-                mc.ParentID = DataConverter.CLng(ParentTitle.SelectedValue.ToString());
-                mc.OrderNum = Convert.ToInt32(txt_OrderNum.Text.ToString());
-                mc.explain = txt_Remark.Text.ToString();
+                mc.ClassTitle = txt_Name.Text;
+                mc.ParentID = DataConverter.CLng(ParentTitle.SelectedValue);
+                mc.OrderNum = Convert.ToInt32(txt_OrderNum.Text);
+                mc.explain = txt_Remark.Text;
             }
             try
             {
@@ -98,7 +98,7 @@ public partial class manage_Component_AddComChild : System.Web.UI.Page
         M_ComClassManage mmc = bc.GetComChildID(ParentID);
         if (mmc != null)
         {
-            return mmc.ClassTitle.ToString();
+            return mmc.ClassTitle;
         }
         return result;
     }

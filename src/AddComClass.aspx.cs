@@ -25,9 +25,9 @@ public partial class manage_Component_AddComClass : System.Web.UI.Page
                 btnSave.Text = "修改分类组件";
                 int id = DataConverter.CLng(Request.QueryString["id"]);
                 M_ComClassManage gm = bc.GetComChildSelect(id);
-                txt_Name.Text = gm.ClassTitle.ToString();
+                txt_Name.Text = gm.ClassTitle;
                 txt_OrderNum.Text = gm.OrderNum.ToString();
-                txt_Remark.Text = gm.explain.ToString();
+                txt_Remark.Text = gm.explain;
                 HiddenField hidden = new HiddenField();
                 hidden.ID = "Com";
                 hidden.Value = gm.ClassID.ToString();
@@ -46,9 +46,9 @@ public partial class manage_Component_AddComClass : System.Web.UI.Page
         {
             if (txt_Name.Text != "" && txt_OrderNum.Text != "" && txt_Remark != null)
             {
-                mc.ClassTitle = txt_Name.Text.ToString();
-                mc.OrderNum = Convert.ToInt32(txt_OrderNum.Text.ToString());
-                mc.explain = txt_Remark.Text.ToString();
+                mc.ClassTitle = txt_Name.Text;
+                mc.OrderNum = Convert.ToInt32(txt_OrderNum.Text);
+                mc.explain = txt_Remark.Text;
             }
             try
             {

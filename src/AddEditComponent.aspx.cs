@@ -66,7 +66,7 @@ public partial class manage_Component_AddEditComponent : System.Web.UI.Page
             }
             else
             {
-                mp = bp.GetModel(int.Parse(this.HdnModelId.Value.ToString()));
+                mp = bp.GetModel(int.Parse(this.HdnModelId.Value));
                 mp.Title = TxtName.Text;
                 mp.Url = TxtUrl.Text;
                 mp.Icon = txtIcon.Text;

@@ -44,7 +44,7 @@ public partial class manage_Component_ComTypeManage : System.Web.UI.Page
         ListMc = bc.GetComChildID(id);
         if (ListMc != null)
         {
-            str = ListMc.ClassTitle.ToString();
+            str = ListMc.ClassTitle;
         }
         return str;
     }
