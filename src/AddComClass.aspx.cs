@@ -64,8 +64,8 @@ public partial class manage_Component_AddComClass : System.Web.UI.Page
         }
         else
         {
-            int gm = DataConverter.CLng(Request.Form["Com"]);
-            M_ComClassManage mmc = bc.GetComChildSelect(gm);
+            int Com = DataConverter.CLng(Request.Form["Com"]);
+            M_ComClassManage mmc = bc.GetComChildSelect(Com);
             mmc.ClassTitle = txt_Name.Text;
             mmc.ParentID = 0;
             mmc.explain = txt_Remark.Text;

@@ -13,7 +13,7 @@ using EvreTix.Model.Component;
 public partial class manage_Component_ComTypeManage : System.Web.UI.Page
 {
     B_ComClassManage bc = new B_ComClassManage();
-    M_ComClassManage ListMc = new M_ComClassManage();
+    M_ComClassManage ParentMc = new M_ComClassManage();
     protected void Page_Load(object sender, EventArgs e)
     {
         if (!IsPostBack)
@@ -41,10 +41,10 @@ public partial class manage_Component_ComTypeManage : System.Web.UI.Page
     public string GetParentTitle(int id)
     {
         string str = null;
-        ListMc = bc.GetComChildID(id);
-        if (ListMc != null)
+        ParentMc = bc.GetComChildID(id);
+        if (ParentMc != null)
         {
-            str = ListMc.ClassTitle;
+            str = ParentMc.ClassTitle;
         }
         return str;
     }
